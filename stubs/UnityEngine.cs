@@ -281,9 +281,19 @@ namespace UnityEngine
 			Console.WriteLine(url);
 		}
 
-		// Objects activated or made during the frame start on the next one.
+		// A level asked for during a frame is loaded once it ends, before the next one starts.
+		// Objects activated or made during a frame start on the next one.
 		public static void Frame(float seconds)
 		{
+			if (pending >= 0)
+			{
+				foreach (GameObject go in GameObject.roots.ToList())
+					go.Remove();
+				timers.Clear();
+				loadedLevel = pending;
+				pending = -1;
+				levels[loadedLevel].Value();
+			}
 			Time.deltaTime = seconds * Time.timeScale;
 			clock += Time.deltaTime;
 			Behaviour[] behaviours = Object.FindObjectsOfType<Behaviour>();
@@ -303,15 +313,6 @@ namespace UnityEngine
 					timers.Remove(timer);
 					Run(timer.action);
 				}
-			}
-			if (pending >= 0)
-			{
-				foreach (GameObject go in GameObject.roots.ToList())
-					go.Remove();
-				timers.Clear();
-				loadedLevel = pending;
-				pending = -1;
-				levels[loadedLevel].Value();
 			}
 		}
 
