@@ -72,8 +72,7 @@ public class GameManager : MonoBehaviour {
         Killed = Score.RabbitKilled;
         Waves.text = "" + Killed.ToString();
         ScoreText.text = " " + Score.score.ToString();
-        // Seconds are not zero padded, so 2 minutes 5 seconds shows as 2:5.
-        TimerText.text = "" + Score.minutes + ":"+Mathf.RoundToInt(Score.seconds);
+        TimerText.text = "" + Score.minutes + ":"+Mathf.RoundToInt(Score.seconds).ToString("00");
     }
 	
 	void Rabbit(){

@@ -59,9 +59,7 @@ public class MusicManager : MonoBehaviour {
         }
         if (PlayerPrefs.GetString("MusicOn") == "True")
         {
-            // Both music icons are hidden here in either state, so the ones set by MusicOnOff are
-            // overwritten on the next frame.
-            MusicOn.gameObject.SetActive(false);
+            MusicOn.gameObject.SetActive(true);
             MusicOff.gameObject.SetActive(false);
             if (!GetComponent<AudioSource>().isPlaying)
             {
@@ -72,7 +70,7 @@ public class MusicManager : MonoBehaviour {
         else if (PlayerPrefs.GetString("MusicOn") == "False")
         {
             MusicOn.gameObject.SetActive(false);
-            MusicOff.gameObject.SetActive(false);
+            MusicOff.gameObject.SetActive(true);
             if (GetComponent<AudioSource>().isPlaying)
             {
                 // Pausing lets the track resume from the same point when music is turned back on.
