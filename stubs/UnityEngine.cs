@@ -510,11 +510,6 @@ namespace UnityEngine
 		{
 			playing = animation;
 		}
-
-		public bool IsPlaying(string animation)
-		{
-			return playing == animation;
-		}
 	}
 
 	public class AudioClip : Object
