@@ -15,7 +15,7 @@ public class MenuRabbit : MonoBehaviour {
         agent = GetComponent<NavMeshAgent>();
         // Every object from p1 to p5 must exist, or Find returns null and Update throws.
         WayPoints = new GameObject[5];
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < WayPoints.Length; i++)
         {
             WayPoints[i] = GameObject.Find("p" + (i + 1));
         }
@@ -53,7 +53,7 @@ public class MenuRabbit : MonoBehaviour {
             {
                 // The new pick can repeat the current waypoint, which gives a second idle in
                 // place.
-                index = Random.Range(0, 5);
+                index = Random.Range(0, WayPoints.Length);
                 animtime = Random.Range(10, 20);
             }
 
